@@ -1,0 +1,29 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+
+internal class Launcher
+{
+    [STAThread]
+    private static void Main(string[] args)
+    {
+        var exeRoot = AppDomain.CurrentDomain.BaseDirectory;
+        var runtime = Path.Combine(exeRoot, "runtime");
+        var assembly = Path.Combine(exeRoot, "app", "GPT3D.dll");
+
+        var process = new ProcessStartInfo(Path.Combine(runtime, "dotnet.exe"));
+        // Environment variables on ProcessStartInfo only take effect when UseShellExecute is
+        // false, so DOTNET_ROOT would not reach the runtime otherwise.
+        process.UseShellExecute = false;
+        process.EnvironmentVariables["DOTNET_ROOT"] = runtime;
+        process.Arguments = Quote(assembly) + (args.Length == 0 ? "" : " " + string.Join(" ", args.Select(Quote).ToArray()));
+        Process.Start(process);
+    }
+
+    private static string Quote(string value)
+    {
+        // Embedded quotes become \" so each value stays one argument, e.g. a"b becomes "a\"b".
+        return "\"" + value.Replace("\"", "\\\"") + "\"";
+    }
+}
