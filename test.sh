@@ -14,6 +14,8 @@ check "$handed"
 check "$handed
 [c d]
 [a\"b]
-[]" 'c d' 'a"b' ''
+[]
+[C:\\dir\\]
+[next]" 'c d' 'a"b' '' 'C:\dir\' next
 echo "$passed passed, $failed failed"
 [ $failed = 0 ]

@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 
 internal class Launcher
 {
@@ -23,7 +24,8 @@ internal class Launcher
 
     private static string Quote(string value)
     {
-        // Embedded quotes become \" so each value stays one argument, e.g. a"b becomes "a\"b".
-        return "\"" + value.Replace("\"", "\\\"") + "\"";
+        // Embedded quotes become \" and the backslashes before a quote or the end are doubled, so each
+        // value stays one argument, e.g. a"b becomes "a\"b" and e\ becomes "e\\".
+        return "\"" + Regex.Replace(value, @"(\\*)(?=""|\z)", "$1$1").Replace("\"", "\\\"") + "\"";
     }
 }
