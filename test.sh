@@ -16,6 +16,7 @@ check "$handed
 [a\"b]
 []
 [C:\\dir\\]
-[next]" 'c d' 'a"b' '' 'C:\dir\' next
+[a\\\"b]
+[next]" 'c d' 'a"b' '' 'C:\dir\' 'a\"b' next
 echo "$passed passed, $failed failed"
 [ $failed = 0 ]
