@@ -13,13 +13,13 @@ internal class Launcher
         var runtime = Path.Combine(exeRoot, "runtime");
         var assembly = Path.Combine(exeRoot, "app", "GPT3D.dll");
 
-        var process = new ProcessStartInfo(Path.Combine(runtime, "dotnet.exe"));
+        var startInfo = new ProcessStartInfo(Path.Combine(runtime, "dotnet.exe"));
         // Environment variables on ProcessStartInfo only take effect when UseShellExecute is
         // false, so DOTNET_ROOT would not reach the runtime otherwise.
-        process.UseShellExecute = false;
-        process.EnvironmentVariables["DOTNET_ROOT"] = runtime;
-        process.Arguments = Quote(assembly) + (args.Length == 0 ? "" : " " + string.Join(" ", args.Select(Quote).ToArray()));
-        Process.Start(process);
+        startInfo.UseShellExecute = false;
+        startInfo.EnvironmentVariables["DOTNET_ROOT"] = runtime;
+        startInfo.Arguments = Quote(assembly) + (args.Length == 0 ? "" : " " + string.Join(" ", args.Select(Quote).ToArray()));
+        Process.Start(startInfo);
     }
 
     private static string Quote(string value)
